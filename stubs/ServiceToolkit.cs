@@ -25,12 +25,7 @@ namespace Zentevik.DorlelioMip.Public.Applications.ServiceToolkit
             host.AddServiceEndpoint(typeof(T), new BasicHttpBinding(), address);
             // Mono does not read the attribute off the interface, so the host does.
             if (Attribute.IsDefined(typeof(T), typeof(ContractExceptionMarshallingAttribute)))
-            {
-                ServiceDebugBehavior debug = host.Description.Behaviors.Find<ServiceDebugBehavior>();
-                if (debug == null)
-                    host.Description.Behaviors.Add(debug = new ServiceDebugBehavior());
-                debug.IncludeExceptionDetailInFaults = true;
-            }
+                host.Description.Behaviors.Find<ServiceDebugBehavior>().IncludeExceptionDetailInFaults = true;
             host.Open();
         }
 
