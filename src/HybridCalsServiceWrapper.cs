@@ -27,11 +27,12 @@ namespace Zentevik.RennoTec.Private.Services.HybridCalsService
             }
 
             int rtVal;
+            HybridCalsServiceClient servCl = null;
             try
             {
                 Uri uri = new Uri(ProcessingServiceConfiguration.CreateUri(ServletUrl, uriSuffix));
                 ServiceLocationModel model = ServiceLocationModel.FromUri(uri);
-                HybridCalsServiceClient servCl = new HybridCalsServiceClient();
+                servCl = new HybridCalsServiceClient();
 
                 IHybridCals iCals = servCl.Connect(model.DataObject, null);
 
@@ -89,8 +90,8 @@ namespace Zentevik.RennoTec.Private.Services.HybridCalsService
                     alignmentCalibrationOutputParameters.OutP6_6dof = info.OutP6_6dof;
                     alignmentCalibrationOutputParameters.OutCalibrationLimits = info.OutCalibrationLimits;
                     alignmentCalibrationOutputParameters.Out_error_msg = info.Out_error_msg;
-                    // This is reached only on success. If the call or the copy-back throws,
-                    // Disconnect is skipped and the client stays connected.
+                    // This is reached only on success; if the call or the copy-back throws,
+                    // the catch disconnects.
                     servCl.Disconnect();
                     return rtVal;
                 }
@@ -99,6 +100,10 @@ namespace Zentevik.RennoTec.Private.Services.HybridCalsService
             {
                 // Only the message is logged, so the stack trace is lost.
                 LogUtil.LogFatalError(LogEvent.HybridCalsServiceEvent, e.Message);
+                if (servCl != null)
+                {
+                    servCl.Disconnect();
+                }
             }
             return -1;
         }
